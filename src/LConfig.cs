@@ -1,0 +1,115 @@
+using System.Text;
+using System.Xml.Serialization;
+using System.IO;
+using System.Windows.Forms;
+using YAutoUpdater.AutoUpdateHelper;
+
+namespace YAutoUpdater
+{
+    public class LConfig
+    {
+
+        private string applicationname = string.Empty;
+        private string progressname = string.Empty;
+        private string appversion = string.Empty;
+        private bool enabled = true;
+        private string serverUrl = string.Empty;      //主升级地址   
+        private UpdateFileList updateFileList = new UpdateFileList();
+
+        public string ApplicationName
+        {
+            get { return applicationname; }
+            set { applicationname = value; }
+        }
+
+
+        public string ProgressName
+        {
+            get { return progressname; }
+            set { progressname = value; }
+        }
+
+
+        public string AppVersion
+        {
+            get { return appversion; }
+            set { appversion = value; }
+        }
+
+        public bool Enabled
+        {
+            get { return enabled; }
+            set { enabled = value; }
+        }
+
+
+        public string ServerUrl
+        {
+            get { return serverUrl; }
+            set { serverUrl = value; }
+        }
+
+
+        public UpdateFileList UpdateFileList
+        {
+            get { return updateFileList; }
+            set { updateFileList = value; }
+        }
+
+
+
+        public static LConfig LoadConfig(string file)
+        {
+            XmlSerializer serializer = new XmlSerializer(typeof(LConfig));
+            StreamReader reader = new StreamReader(file);
+            LConfig config = serializer.Deserialize(reader) as LConfig;
+            reader.Close();
+            return config;
+        }
+
+
+        public void SaveConfig(string file)
+        {
+            XmlSerializer serializer = new XmlSerializer(typeof(LConfig));
+            StreamWriter writer = new StreamWriter(file);
+            serializer.Serialize(writer, this);
+            writer.Close();
+
+        }
+
+
+
+
+
+        public static LConfig LoadConfigByEnc(string file)
+        {//读取字节信息 解密     
+            byte[] fileConfig = ClsFile.ReadFileForByte(file);
+            string fileConfig_str = ClsSecurity.Decrypt_AES(fileConfig, "CONFIG_KEY_PLACEHOLDER", "IV_PLACEHOLDER");
+
+            StringReader sr = new System.IO.StringReader(fileConfig_str);
+            XmlSerializer ss = new XmlSerializer(typeof(LConfig));
+            LConfig config = ss.Deserialize(sr) as LConfig;
+            return config;
+
+
+
+        }
+
+
+        public void SaveConfigByEnc(string file)
+        {
+            StringBuilder strLocalConfigSTRINGBUILDER = new StringBuilder();
+            StringWriter sw = new StringWriter(strLocalConfigSTRINGBUILDER);
+            XmlSerializer ss = new XmlSerializer(typeof(LConfig));
+            ss.Serialize(sw, this);
+
+            byte[] sBuffer = ClsSecurity.Encrypt_AES(strLocalConfigSTRINGBUILDER.ToString(), "CONFIG_KEY_PLACEHOLDER", "IV_PLACEHOLDER");
+            ClsFile.writeFileForByte(file, sBuffer); //写入配置文件
+            sw.Close();
+        }
+
+
+
+
+    }
+}
