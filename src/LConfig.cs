@@ -61,10 +61,10 @@ namespace YAutoUpdater
         public static LConfig LoadConfig(string file)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(LConfig));
-            StreamReader reader = new StreamReader(file);
-            LConfig config = serializer.Deserialize(reader) as LConfig;
-            reader.Close();
-            return config;
+            using (StreamReader reader = new StreamReader(file))
+            {
+                return serializer.Deserialize(reader) as LConfig;
+            }
         }
 
 

@@ -77,6 +77,11 @@ namespace YAutoUpdater.Tests
         {
             NewConfig().SaveConfig(file);
             AssertSameConfig(LConfig.LoadConfig(file));
+
+            File.WriteAllText(file, "<LConfig>");
+            Assert.Throws<InvalidOperationException>(() => LConfig.LoadConfig(file));
+            NewConfig().SaveConfig(file);
+            AssertSameConfig(LConfig.LoadConfig(file));
         }
 
         [Fact]
