@@ -75,9 +75,6 @@ namespace YAutoUpdater.Tests
         [Fact]
         public void LConfig_SaveThenLoadKeepsEveryField()
         {
-            NewConfig().SaveConfig(file);
-            AssertSameConfig(LConfig.LoadConfig(file));
-
             File.WriteAllText(file, "<LConfig>");
             Assert.Throws<InvalidOperationException>(() => LConfig.LoadConfig(file));
             NewConfig().SaveConfig(file);
