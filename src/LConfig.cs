@@ -84,7 +84,7 @@ namespace YAutoUpdater
         public static LConfig LoadConfigByEnc(string file)
         {//读取字节信息 解密     
             byte[] fileConfig = ClsFile.ReadFileForByte(file);
-            string fileConfig_str = ClsSecurity.Decrypt_AES(fileConfig, "CONFIG_KEY_PLACEHOLDER", "IV_PLACEHOLDER");
+            string fileConfig_str = ClsSecurity.Decrypt_AES(fileConfig, ConstFile.YKEY, ConstFile.YIV);
 
             StringReader sr = new System.IO.StringReader(fileConfig_str);
             XmlSerializer ss = new XmlSerializer(typeof(LConfig));
@@ -103,7 +103,7 @@ namespace YAutoUpdater
             XmlSerializer ss = new XmlSerializer(typeof(LConfig));
             ss.Serialize(sw, this);
 
-            byte[] sBuffer = ClsSecurity.Encrypt_AES(strLocalConfigSTRINGBUILDER.ToString(), "CONFIG_KEY_PLACEHOLDER", "IV_PLACEHOLDER");
+            byte[] sBuffer = ClsSecurity.Encrypt_AES(strLocalConfigSTRINGBUILDER.ToString(), ConstFile.YKEY, ConstFile.YIV);
             ClsFile.writeFileForByte(file, sBuffer); //写入配置文件
             sw.Close();
         }
