@@ -86,10 +86,9 @@ namespace YAutoUpdater
             byte[] fileConfig = ClsFile.ReadFileForByte(file);
             string fileConfig_str = ClsSecurity.Decrypt_AES(fileConfig, ConstFile.YKEY, ConstFile.YIV);
 
-            StringReader sr = new System.IO.StringReader(fileConfig_str);
-            XmlSerializer ss = new XmlSerializer(typeof(LConfig));
-            LConfig config = ss.Deserialize(sr) as LConfig;
-            return config;
+            StringReader sr = new StringReader(fileConfig_str);
+            XmlSerializer serializer = new XmlSerializer(typeof(LConfig));
+            return serializer.Deserialize(sr) as LConfig;
 
 
 
@@ -98,12 +97,12 @@ namespace YAutoUpdater
 
         public void SaveConfigByEnc(string file)
         {
-            StringBuilder strLocalConfigSTRINGBUILDER = new StringBuilder();
-            StringWriter sw = new StringWriter(strLocalConfigSTRINGBUILDER);
-            XmlSerializer ss = new XmlSerializer(typeof(LConfig));
-            ss.Serialize(sw, this);
+            StringBuilder localConfigBuilder = new StringBuilder();
+            StringWriter sw = new StringWriter(localConfigBuilder);
+            XmlSerializer serializer = new XmlSerializer(typeof(LConfig));
+            serializer.Serialize(sw, this);
 
-            byte[] sBuffer = ClsSecurity.Encrypt_AES(strLocalConfigSTRINGBUILDER.ToString(), ConstFile.YKEY, ConstFile.YIV);
+            byte[] sBuffer = ClsSecurity.Encrypt_AES(localConfigBuilder.ToString(), ConstFile.YKEY, ConstFile.YIV);
             ClsFile.writeFileForByte(file, sBuffer); //写入配置文件
             sw.Close();
         }
