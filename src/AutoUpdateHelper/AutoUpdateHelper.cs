@@ -9,18 +9,17 @@ namespace YAutoUpdater.AutoUpdateHelper
         public static byte[] ReadFileForByte(string filepath)
         {
             FileInfo fi = new FileInfo(filepath);
-            long No = fi.Length;
+            long length = fi.Length;
             FileStream MyFileStream = new FileStream(filepath, FileMode.Open);
-            byte[] MyData = new byte[No];
-            MyFileStream.Read(MyData, 0, (int)No);
+            byte[] MyData = new byte[length];
+            MyFileStream.Read(MyData, 0, (int)length);
             MyFileStream.Close();
             return MyData;
         }
         public static bool writeFileForByte(string filepath, byte[] inbytes)
         {
-            long No = inbytes.Length;
             FileStream MyFileStream = new FileStream(filepath, FileMode.Create);
-            MyFileStream.Write(inbytes, 0, (int)No);
+            MyFileStream.Write(inbytes, 0, inbytes.Length);
             MyFileStream.Close();
             return true;
         }
