@@ -8,7 +8,7 @@ namespace YAutoUpdater
         public const string TEMPFOLDERNAME = "TempFolder"; //临时文件目录名
         public const string CONFIGFILEKEY = "config_";  //临时配置文件前缀
         public const string CONFIGFILENAME = "aupter.dll"; //本地配置文件名
-        public const string ROOLBACKFILE = "KnightsWarrior.exe"; //回滚文件
+        public const string ROLLBACKFILE = "KnightsWarrior.exe"; //回滚文件
         public const string MESSAGETITLE = "自动更新"; //提示消息标题
         public const string UPDATECOMPLETE = "自动更新完成，请重新启动应用程序！";
         public const string CANCELORNOT = "更新程序正在进行,你真的要退出吗?";
