@@ -8,7 +8,7 @@ using YAutoUpdater.AutoUpdateHelper;
 
 namespace YAutoUpdater.Tests
 {
-    public class JobTests : IDisposable
+    public class YAutoUpdaterTests : IDisposable
     {
         private readonly string file = Path.GetTempFileName();
 
